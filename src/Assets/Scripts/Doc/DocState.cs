@@ -1,0 +1,11 @@
+public enum DocState
+{
+	START,
+	MARCH,
+	PATROL,
+	COOLDOWN,
+	FLEE,
+	STUNNED,
+	KNOCKOUT,
+	DEAD
+}

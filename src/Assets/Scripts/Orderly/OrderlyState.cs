@@ -1,0 +1,12 @@
+public enum OrderlyState
+{
+	START,
+	MARCH,
+	PATROL,
+	COOLDOWN,
+	ATTACK,
+	HUNT,
+	STUNNED,
+	KNOCKOUT,
+	DEAD
+}

@@ -1,0 +1,10 @@
+public enum ControlNames
+{
+	MOVEH,
+	MOVEV,
+	CURSORH,
+	CURSORV,
+	TELEKENISIS,
+	USE,
+	START
+}

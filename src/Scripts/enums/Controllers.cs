@@ -1,0 +1,5 @@
+public enum Controllers
+{
+	XBOX,
+	PS4
+}
