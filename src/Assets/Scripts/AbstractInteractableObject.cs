@@ -47,7 +47,7 @@ public abstract class AbstractInteractableObject : MonoBehaviour
 		m_rigidbody.velocity = Vector2.ClampMagnitude(m_rigidbody.velocity, m_maxVelocity);
 
 		// If player is in range, has cursor on object and is pressing the action button
-		if (IsInteractable() && !IsHeld() && Input.GetButton("R1"))
+		if (IsInteractable() && !IsHeld() && Input.GetButton(m_telekenisisButton))
 		{
 			// Remove gravity
 			m_rigidbody.gravityScale = 0;
@@ -65,7 +65,7 @@ public abstract class AbstractInteractableObject : MonoBehaviour
 		if (IsHeld())
         {
 			// If the object is heald but you aren't holding the action button, release it
-			if (!Input.GetButton("R1"))
+			if (!Input.GetButton(m_telekenisisButton))
 			{
 				// Reset gravity
 				m_rigidbody.gravityScale = 1;
