@@ -27,6 +27,18 @@ public abstract class GameTest
 
 	protected static void Play(string line) => Program.Play(line);
 
+	// Plays empty frames until done, at most the given number
+	protected static void PlayUntil(Func<bool> done, int most)
+	{
+		for (int frame = 0; frame < most && !done(); frame++)
+		{
+			Play("");
+		}
+		Assert.True(done());
+	}
+
+	protected static Rigidbody2D Body(string name) => Find(name).GetComponent<Rigidbody2D>();
+
 	// The lines written since the last look
 	protected string[] Lines()
 	{

@@ -16,13 +16,14 @@ public class MusicTests : GameTest
 
 		// Each clip starts as the one before it ends: at 0 s, 1 s and 2 s of game time
 		List<string> played = new List<string>();
-		float start = Time.time;
+		float start = 0;
 		for (int frame = 0; frame < 150; frame++)
 		{
 			Play("");
 			foreach (string line in Lines())
 			{
-				played.Add($"{line} at {Time.time - start - 0.02f:0.00}");
+				start = played.Count == 0 ? Time.time : start;
+				played.Add($"{line} at {Time.time - start:0.00}");
 			}
 		}
 		Assert.Equal(new[] { "sound: Music plays one at 0.00", "sound: Music plays two at 1.00", "sound: Music plays three at 2.00" }, played);
