@@ -46,6 +46,16 @@ public class PlayerTests : GameTest
 		Assert.NotEqual(0.5f, Find("Head").transform.localPosition.y);
 		Assert.True(player.GetComponent<Animator>().GetBool("onStairs"));
 
+		// A wall that meets the stairs, touched as well, leaves the player on them
+		GameObject wall = new GameObject("Wall");
+		wall.transform.position = new Vector3(-13.1f, 2, 0);
+		wall.AddComponent<BoxCollider2D>().size = new Vector2(1, 4);
+		for (int frame = 0; frame < 10; frame++)
+		{
+			Play("");
+			Assert.Equal(45, player.transform.eulerAngles.z, 0.01f);
+		}
+
 		Place("Player", 0, 1.5f);
 		Play("50:");
 		Assert.Equal(0, player.transform.eulerAngles.z, 0.01f);

@@ -8,6 +8,7 @@ public class PlayerController : MonoBehaviour
 	private bool m_allowInput;
 	private bool m_facingLeft;
 	private bool m_moveHeadInLateUpdate;
+	private bool m_touchingStairs;
 
 
 	// Public Variables
@@ -76,6 +77,9 @@ public class PlayerController : MonoBehaviour
 	// FixedUpdate is called once per physics step
 	private void FixedUpdate()
 	{
+		// Each physics step finds anew whether any of its contacts is with the stairs
+		m_touchingStairs = false;
+
 		HandleStateVariables();
 
 		if (m_allowInput)
@@ -152,8 +156,9 @@ public class PlayerController : MonoBehaviour
 
 		m_moveHeadInLateUpdate = false;
 
-		// Actual check
-		if (collision.gameObject.CompareTag("Stairs"))
+		// Actual check: the stairs hold while any contact of this step is with them
+		m_touchingStairs = m_touchingStairs || collision.gameObject.CompareTag("Stairs");
+		if (m_touchingStairs)
         {
 			m_onStairs = true;
 

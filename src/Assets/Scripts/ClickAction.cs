@@ -6,6 +6,12 @@ public class ClickAction : MonoBehaviour {
     //Stores the name of the control used to "use" objects"
     private string m_useButton;
 
+    //A press of "use" in a frame that had no physics step, kept for the next step
+    private bool m_usePending;
+
+    //Whether a physics step has run since the last Update
+    private bool m_stepped;
+
 	void Start ()
     {
 
@@ -26,7 +32,16 @@ public class ClickAction : MonoBehaviour {
                 m_useButton = controlscheme.GetInputName(ControlNames.USE);
             }
         }
+
+        //Keep a press for the next physics step when this frame had none
+        m_usePending = !m_stepped && (m_usePending || Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0));
+        m_stepped = false;
 	}
+
+    void FixedUpdate()
+    {
+        m_stepped = true;
+    }
 
     void OnTriggerStay(Collider other)
     {
@@ -34,7 +49,7 @@ public class ClickAction : MonoBehaviour {
         //If mouse is on Start
         if (other.gameObject.tag == "Start")
         {
-            if (Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0))
+            if (Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0) || m_usePending)
             {
                 SceneManager.LoadScene(1); 
 
@@ -43,7 +58,7 @@ public class ClickAction : MonoBehaviour {
         //If mouse is on Quit
         if (other.gameObject.tag == "Quit")
         {
-            if (Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0))
+            if (Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0) || m_usePending)
             {
                 Application.Quit();
             }
@@ -52,7 +67,7 @@ public class ClickAction : MonoBehaviour {
         //If mouse is on Credits
         if (other.gameObject.tag == "Credits")
         {
-            if (Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0))
+            if (Input.GetButtonDown(m_useButton) || Input.GetMouseButtonDown(0) || m_usePending)
             {
                 SceneManager.LoadScene(2);
             }
