@@ -40,7 +40,7 @@ public class pause : MonoBehaviour
 			if(Input.GetButtonDown(m_useButton))
 			{
 				thisPauseGame = false;
-				SSscaleTime();
+				ScaleTime();
 				SceneManager.LoadScene(0);
 			}
 		}
@@ -48,7 +48,7 @@ public class pause : MonoBehaviour
         {
 			return;
         }
-		SSscaleTime();
+		ScaleTime();
 	}
 
 	void OnGUI()
@@ -65,7 +65,7 @@ public class pause : MonoBehaviour
 
 	}
 
-	void SSscaleTime()
+	void ScaleTime()
 	{
 		if(thisPauseGame == true)
 		{
